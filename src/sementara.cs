@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class sementara : MonoBehaviour
+public partial class FullModeUIManager : MonoBehaviour
 {
 /// <summary>
 /// Refreshes one row of the full-mode bird list. platform must be exactly "Estuary", "Forest",

@@ -75,6 +75,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
+        public new string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() where T : Component
         {
@@ -97,7 +98,6 @@ namespace UnityEngine
 
         public Transform parent { get; private set; }
         public int childCount { get { return children.Count; } }
-        public new string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
         public void SetParent(Transform newParent)

@@ -137,6 +137,8 @@ private void DisplayBirds(string platform, int indexChild, int idBird)
                 // The condition names the habitat platform level needed, taken from this bird's
                 // unlockBirdThreshold.
                 birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Condition").GetComponent<Text>().text = "Reach Lv. " + clickerSystem.estuaryBirds[idBird].unlockBirdThreshold + " Estuary Platform.";
+                birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Locked").GetComponent<Image>().enabled = true;
+                birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Condition").GetComponent<Text>().enabled = true;
             }
         }
         else if (platform == "Forest")
@@ -219,6 +221,8 @@ private void DisplayBirds(string platform, int indexChild, int idBird)
                 // The condition text names the Forest platform, because this branch compares
                 // against forestPlatform.level.
                 birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Condition").GetComponent<Text>().text = "Reach Lv. " + clickerSystem.forestBirds[idBird].unlockBirdThreshold + " Forest Platform.";
+                birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Locked").GetComponent<Image>().enabled = true;
+                birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Condition").GetComponent<Text>().enabled = true;
             }
         }
         else if (platform == "Savanna")
@@ -299,6 +303,8 @@ private void DisplayBirds(string platform, int indexChild, int idBird)
                 // The condition text names the Savanna platform to match the threshold check
                 // above.
                 birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Condition").GetComponent<Text>().text = "Reach Lv. " + clickerSystem.savannaBirds[idBird].unlockBirdThreshold + " Savanna Platform.";
+                birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Locked").GetComponent<Image>().enabled = true;
+                birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Condition").GetComponent<Text>().enabled = true;
             }
         }
         else if (platform == "Mountain")
@@ -379,6 +385,8 @@ private void DisplayBirds(string platform, int indexChild, int idBird)
                 // The condition text names the Mountain platform to match the threshold check
                 // above.
                 birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Condition").GetComponent<Text>().text = "Reach Lv. " + clickerSystem.mountainBirds[idBird].unlockBirdThreshold + " Mountain Platform.";
+                birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Locked").GetComponent<Image>().enabled = true;
+                birdsUISystemFullMode.container.transform.GetChild(indexChild).transform.Find("Condition").GetComponent<Text>().enabled = true;
             }
         }
     }

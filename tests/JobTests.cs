@@ -48,6 +48,12 @@ public class JobTests
         Assert.Contains("Title: \"Egret LV. 3\"\n    Upgrade green enabled\n      Cost: \"1.5K\"", shown);
         Assert.Contains("Increase total resource production by 300%", shown);
         Assert.Contains("Increase total resource production by 200%", shown);
+
+        // A row shown unlockable before shows the lock again once the habitat falls below it.
+        ExampleScene scene = ClickerSystemTests.Fresh();
+        scene.Run("birds");
+        scene.clickerSystem.forestPlatform.level = 0;
+        Assert.Contains("Locked white\n    Condition: \"Reach Lv. 2 Forest Platform.\"\n", scene.Run("birds"));
     }
 
     [Fact]

@@ -28,6 +28,10 @@ public class AutoGridLayout : GridLayoutGroup
             // Float division rounds up, so 7 children in 3 columns give 3 rows and the last row
             // stays partly empty.
             row = Mathf.CeilToInt(transform.childCount / column);
+            if (row <= 0)
+            {
+                row = 1;
+            }
         }
         else
         {
@@ -37,6 +41,10 @@ public class AutoGridLayout : GridLayoutGroup
                 row = 1;
             }
             column = Mathf.CeilToInt(transform.childCount / row);
+            if (column <= 0)
+            {
+                column = 1;
+            }
         }       
 
         // Spacing only sits between cells, hence count minus one; a small rect can make this

@@ -118,6 +118,14 @@ public class JobTests
         Assert.Equal("Grid cell size 190 x 123.33\n", scene.Run("grid columns 3"));
         Assert.Equal("Grid cell size 140 x 190\n", scene.Run("grid rows 2"));
         Assert.Equal("Grid cell size 75.71 x 390\n", scene.Run("grid rows 0"));
+
+        // An empty grid still gets one row or one column.
+        while (scene.grid.transform.childCount > 0)
+        {
+            scene.grid.transform.GetChild(0).SetParent(null);
+        }
+        Assert.Equal("Grid cell size 190 x 390\n", scene.Run("grid columns 3"));
+        Assert.Equal("Grid cell size 590 x 190\n", scene.Run("grid rows 2"));
     }
 
     [Fact]

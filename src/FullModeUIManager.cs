@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The full-mode screen: the resource and gem counters, the purchase panel and the bird list, whose
-/// rows DisplayBirds (sementara.cs) fills in.
+/// rows DisplayBirds (FullModeUIManager.BirdList.cs) fills in.
 /// </summary>
 public partial class FullModeUIManager : MonoBehaviour
 {
